@@ -35,7 +35,7 @@ static class Program
             else if (words[0] == "key" && words.Length == 2)
             {
                 Keys key = (Keys)Enum.Parse(typeof(Keys), words[1], true);
-                foreach (Script script in due.Keys.ToList()) script.RaiseKeyDown(key);
+                foreach (Script script in due.Keys) script.RaiseKeyDown(key);
             }
             else if (words[0] == "kill" && words.Length == 2)
             {
@@ -80,9 +80,10 @@ static class Program
         Ped me = player.Character;
         Console.WriteLine("time {0} ms; player {1} health {2}/{3} armour {4} wanted {5} group {6}",
             Game.Time, player.Model, me.Health, me.MaxHealth, me.Armor, player.WantedLevel, me.RelationshipGroup);
+        Dictionary<string, Ped> named = Named();
         foreach (Ped ped in World.Peds)
         {
-            string name = Named().Where(p => p.Value == ped).Select(p => p.Key).FirstOrDefault() ?? "ped";
+            string name = named.Where(p => p.Value == ped).Select(p => p.Key).FirstOrDefault() ?? "ped";
             Console.WriteLine("{0} ped#{1} {2} at {3} health {4}/{5} armour {6} group {7} blip {8}", name, ped.Number, ped.Model,
                 ped.Position, ped.Health, ped.MaxHealth, ped.Armor, ped.RelationshipGroup, ped.blip == null ? "none" : ped.blip.Color.ToString());
         }

@@ -39,8 +39,8 @@ static class Program
             }
             else if (words[0] == "kill" && words.Length == 2)
             {
-                Ped ped = Named().FirstOrDefault(p => p.Key == words[1]).Value;
-                if (ped != null && ped.exists) ped.Health = 0;
+                Ped ped;
+                if (Named().TryGetValue(words[1], out ped) && ped != null && ped.exists) ped.Health = 0;
                 else Console.WriteLine("no " + words[1] + " to kill");
             }
             else if (words[0] == "show")

@@ -9,9 +9,12 @@ namespace GTA
     {
         internal static readonly List<Ped> Peds = new List<Ped>();
         internal static Player Player = new Player();
+        // Models that the game has no files for: it creates no ped of them.
+        internal static readonly HashSet<Model> Missing = new HashSet<Model>();
 
         public static Ped CreatePed(Model model, Vector3 position)
         {
+            if (Missing.Contains(model)) return null;
             Ped ped = new Ped(model, position);
             Peds.Add(ped);
             return ped;
@@ -21,6 +24,7 @@ namespace GTA
         internal static void Reset()
         {
             Peds.Clear();
+            Missing.Clear();
             Player = new Player();
         }
     }

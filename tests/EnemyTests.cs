@@ -43,6 +43,23 @@ namespace Tests
         }
 
         [Fact]
+        public void WaveWithoutABossGivesItsCountBack()
+        {
+            Settings("SLOT=1", "SLOT=9");
+            new RotinaControlaBlip().RaiseTick();
+            SpawnEnemy script = new SpawnEnemy();
+            script.RaiseTick();
+            Points.Total = 1;
+            World.Missing.Add(new Model("ig_luis"));
+            script.RaiseTick();
+            Assert.Equal(new[] { 0, 0, 0 }, new[] { World.Peds.Count, Mobs.Quantidade, Save.Game });
+
+            World.Missing.Clear();
+            script.RaiseTick();
+            Assert.True(script.Exists(Elementos.ped));
+        }
+
+        [Fact]
         public void NoWaveWhileCountedOrBossExistsOrPlayerDead()
         {
             SpawnEnemy script = new SpawnEnemy();

@@ -59,8 +59,14 @@ namespace Enemies
                             if ((Points.Total == 8) && (!Exists(Elementos.ped)))
                                 Elementos.ped = World.CreatePed(bossH, Settings.GetValueVector3("BOSS8_LOCATION", "BOSS_SPAWN_LOCATION"));
 
-                            // Everything from here to the guards assumes Elementos.ped holds the
-                            // boss created above.
+                            // Everything from here to the guards needs the boss created above.
+                            // Without one (a stage outside 1 to 8, or a model the game cannot
+                            // create) the count is given back, so the next tick tries again.
+                            if (!Exists(Elementos.ped))
+                            {
+                                Mobs.Quantidade = (Mobs.Quantidade - 1);
+                                return;
+                            }
                             Elementos.blip = Elementos.ped.AttachBlip();
                             Elementos.blip.Color = BlipColor.Red;
                             // Shows the text for 7000 ms. The ~r~ and ~w~ markers switch the text
@@ -237,10 +243,12 @@ namespace Enemies
                                 // stages. The model falls back to "m_m_gunnut_01".
                                 Model mob1 = Settings.GetValueModel("MOB1_MODEL", "MOBS", "m_m_gunnut_01");
                                 // A guard that still exists from earlier is kept and reconfigured
-                                // instead of being replaced. A new blip is attached to it either
-                                // way.
+                                // instead of being replaced, and its old blip gives way to the new
+                                // one.
                                 if (!Exists(Mob1.ped))
                                     Mob1.ped = World.CreatePed(mob1, (Elementos.ped.Position.Around(0.5f)));
+                                else
+                                    Mob1.blip.Delete();
                                 Mob1.blip = Mob1.ped.AttachBlip();
                                 Mob1.blip.Color = BlipColor.Blue;
                                 // Guard blips are blue and show only when the player is near,
@@ -299,6 +307,8 @@ namespace Enemies
                                 Model mob2 = Settings.GetValueModel("MOB2_MODEL", "MOBS", "m_m_gunnut_01");
                                 if (!Exists(Mob2.ped))
                                     Mob2.ped = World.CreatePed(mob2, (Elementos.ped.Position.Around(0.5f)));
+                                else
+                                    Mob2.blip.Delete();
                                 Mob2.blip = Mob2.ped.AttachBlip();
                                 Mob2.blip.Color = BlipColor.Blue;
                                 Mob2.blip.ShowOnlyWhenNear = true;
@@ -347,6 +357,8 @@ namespace Enemies
                                 Model mob3 = Settings.GetValueModel("MOB3_MODEL", "MOBS", "m_m_gunnut_01");
                                 if (!Exists(Mob3.ped))
                                     Mob3.ped = World.CreatePed(mob3, (Elementos.ped.Position.Around(0.5f)));
+                                else
+                                    Mob3.blip.Delete();
                                 Mob3.blip = Mob3.ped.AttachBlip();
                                 Mob3.blip.Color = BlipColor.Blue;
                                 Mob3.blip.ShowOnlyWhenNear = true;
@@ -395,6 +407,8 @@ namespace Enemies
                                 Model mob4 = Settings.GetValueModel("MOB4_MODEL", "MOBS", "m_m_gunnut_01");
                                 if (!Exists(Mob4.ped))
                                     Mob4.ped = World.CreatePed(mob4, (Elementos.ped.Position.Around(0.5f)));
+                                else
+                                    Mob4.blip.Delete();
                                 Mob4.blip = Mob4.ped.AttachBlip();
                                 Mob4.blip.Color = BlipColor.Blue;
                                 Mob4.blip.ShowOnlyWhenNear = true;
@@ -443,6 +457,8 @@ namespace Enemies
                                 Model mob5 = Settings.GetValueModel("MOB5_MODEL", "MOBS", "m_m_gunnut_01");
                                 if (!Exists(Mob5.ped))
                                     Mob5.ped = World.CreatePed(mob5, (Elementos.ped.Position.Around(0.5f)));
+                                else
+                                    Mob5.blip.Delete();
                                 Mob5.blip = Mob5.ped.AttachBlip();
                                 Mob5.blip.Color = BlipColor.Blue;
                                 Mob5.blip.ShowOnlyWhenNear = true;

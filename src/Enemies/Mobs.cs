@@ -23,7 +23,7 @@ namespace Enemies
             public static int Game = 0;
         };
 	
-	////////////////////////////////////////// Boss 8
+	////////////////////////////////////////// Boss
 	
 	public class Elementos
 {
@@ -100,7 +100,7 @@ public class Mob5
                     intro = true;
                 } 
 
-            //////////////////////////////////////////// Boss 8
+            //////////////////////////////////////////// Boss
 
             if (Elementos.ped != null)
             {

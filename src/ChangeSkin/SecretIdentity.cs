@@ -12,7 +12,7 @@ namespace ChangeSkin
     public class SecretIdentity : Script
     {
         /// <summary>
-        /// Switch lock shared with TravaCon and IfDied: set on every switch, cleared only by
+        /// Switch lock shared with TravaCon: set on every switch, cleared only by
         /// TravaCon's tick, so a second switch waits up to 30 seconds.
         /// </summary>
         public static bool trava;

@@ -233,7 +233,7 @@ namespace Enemies
                             bool HasMob1StageIs7 = Settings.GetValueBool("BOSS7_MOB1_EXISTS", "MISSION7", false);
                             bool HasMob1StageIs8 = Settings.GetValueBool("BOSS8_MOB1_EXISTS", "MISSION8", false);
                             // A guard spawns only when its flag for the current stage is true and
-                            // the boss exists. If the boss is missing, the slot counts as empty.
+                            // the boss exists.
                             if (((Points.Total == 1) && (HasMob1StageIs1 != false) && (Exists(Elementos.ped))) || ((Points.Total == 2) && (HasMob1StageIs2 != false) && (Exists(Elementos.ped))) || ((Points.Total == 3) && (HasMob1StageIs3 != false) && (Exists(Elementos.ped))) || ((Points.Total == 4) && (HasMob1StageIs4 != false) && (Exists(Elementos.ped))) || ((Points.Total == 5) && (HasMob1StageIs5 != false) && (Exists(Elementos.ped))) || ((Points.Total == 6) && (HasMob1StageIs6 != false) && (Exists(Elementos.ped))) || ((Points.Total == 7) && (HasMob1StageIs7 != false) && (Exists(Elementos.ped))) || ((Points.Total == 8) && (HasMob1StageIs8 != false) && (Exists(Elementos.ped))))
                             {
                                 // Each spawned guard adds one to Mobs.Quantidade, so after a full
